@@ -129,6 +129,7 @@ public class camfollow : MonoBehaviour
 
         // AllPaths.rrca indexes skyboxes directly, so it must stay inside the array's bounds.
         RenderSettings.skybox = skyboxes[AllPaths.rrca];
+        AllPaths.referencesparkleholder = sparkleHolderr[AllPaths.rrca];
 
 
         helpCount = 0;
@@ -248,18 +249,18 @@ public class camfollow : MonoBehaviour
         target = GameObject.FindGameObjectWithTag("Player").transform;
 
         aireffect.SetActive(false);
-        ScoreGui = GUIUtils.FindAndFit("SCORE_gui");
-        TimerGui = GUIUtils.FindAndFit("TimerGui");
-        DistanceGui = GUIUtils.FindAndFit("DistanceGui");
-        PauseGui = GUIUtils.FindAndFit("pausegui");
+        ScoreGui = GUIItils.FindAndFit("SCORE_gui");
+        TimerGui = GUIItils.FindAndFit("TimerGui");
+        DistanceGui = GUIItils.FindAndFit("DistanceGui");
+        PauseGui = GUIItils.FindAndFit("pausegui");
 
-        Pauseboardd = GUIUtils.FindAndFit("PAUSE_board");
-        Closebtn = GUIUtils.FindAndFit("closebtn");
-        PauseBgg = GUIUtils.FindAndFit("pausebg");
+        Pauseboardd = GUIItils.FindAndFit("PAUSE_board");
+        Closebtn = GUIItils.FindAndFit("closebtn");
+        PauseBgg = GUIItils.FindAndFit("pausebg");
         pause_Sound = GUIItils.FindAndFit("options_Sound");
-        PauseMoregames = GUIUtils.FindAndFit("pause moregames");
-        PauseTryagain = GUIUtils.FindAndFit("pausehome");
-        PauseHome = GUIUtils.FindAndFit("pausetryagain");
+        PauseMoregames = GUIItils.FindAndFit("pause moregames");
+        PauseTryagain = GUIItils.FindAndFit("pausehome");
+        PauseHome = GUIItils.FindAndFit("pausetryagain");
         PauseHolderr.SetActive(false);
         TaskHolder.SetActive(false);
 		

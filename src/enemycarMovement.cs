@@ -21,7 +21,7 @@ public class enemycarMovement : MonoBehaviour {
 			}
 		// When neither accelG nor firstRun is set, the forward limit for recycling tightens to 100
 		// units.
-		if(!multitouch.accelG && !carControlls.firstRun){
+		if(!multitouchdemo.accelG && !carControlls.firstRun){
 			if(transform.position.x>=enemycars.HeroCar.gameObject.transform.position.x+100){
 				gameObject.SetActive(false);
 				GetComponent<Rigidbody>().velocity=Vector3.zero;

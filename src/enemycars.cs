@@ -55,7 +55,7 @@ public class enemycars : MonoBehaviour {
 		if(!enemyCarsArray[R].activeSelf){
 			// Cars spawn 80 units ahead every 0.5 s in this mode; otherwise they spawn 10 behind,
 			// with an alert marker, every 4 s.
-			if(multitouch.accelG || carControlls.firstRun){
+			if(multitouchdemo.accelG || carControlls.firstRun){
 				enemyCarsArray[R].gameObject.transform.position = new Vector3(HeroCar.gameObject.transform.position.x + 80, enemyCarsArray[R].gameObject.transform.position.y, carZpos[carposran]);
 				StartCoroutine(generateCar(.5f));
 			}

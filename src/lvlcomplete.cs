@@ -31,6 +31,7 @@ public class lvlcomplete : MonoBehaviour
         RewardEarned = 0;
         opponentRewardEarned = 0;
         winneris = "none";
+        runOnce = false;
         ypossCam = 0;
         zpossCam = 0;
         autocontrol = false;
@@ -311,8 +312,8 @@ public class lvlcomplete : MonoBehaviour
 		
         if (name=="LevelComplete")
         {
-            // runOnce is static and is not reset in Start, so only the first car to reach the
-            // finish decides the result, and only once for as long as the flag stays set.
+            // runOnce is static and reset in Start, so only the first car to reach the finish
+            // decides the result, once per race.
             if (!runOnce)
             {
                 print ("complete level");
@@ -354,11 +355,10 @@ public class lvlcomplete : MonoBehaviour
                         }
                         DragRaceMenu.OpponentsClearedNum=PlayerPrefs.GetInt(gameEnum.UnlockedLevels);
                         print(DragRaceMenu.OpponentsClearedNum + " cleared track " + (DragRaceMenu.OpponentsClearedNum % 5));
-                        // The reward is looked up by the new unlock count, so storyModeRewards
-                        // needs an entry for every value it can reach. For example, a count of 3
-                        // pays storyModeRewards[3], and the opponent gets half of that.
-                        DragRaceMenu.TotalCoins += DragRaceMenu.storyModeRewards[DragRaceMenu.OpponentsClearedNum];
-                        RewardEarned = DragRaceMenu.storyModeRewards[DragRaceMenu.OpponentsClearedNum];
+                        // The reward is the entry of the opponent just cleared: a count of 3 pays
+                        // storyModeRewards[2], and the opponent gets half of that.
+                        DragRaceMenu.TotalCoins += DragRaceMenu.storyModeRewards[DragRaceMenu.OpponentsClearedNum - 1];
+                        RewardEarned = DragRaceMenu.storyModeRewards[DragRaceMenu.OpponentsClearedNum - 1];
                         opponentRewardEarned = RewardEarned / 2;
                         // Every fifth cleared opponent (5, 10, 15, ...) marks the stage as
                         // cleared.
