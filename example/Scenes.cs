@@ -58,7 +58,7 @@ public static class Scenes
 		menu.superbuy = Gui("superbuy", 0.5f, 0.75f, 60);
 		menu.ultrabuy = Gui("ultrabuy", 0.7f, 0.75f, 60);
 		menu.hugebuy = Gui("hugebuy", 0.9f, 0.75f, 60);
-		menu.Menu_Textures = Many(15, i => Gui("offer" + i));
+		menu.Menu_Textures = new[] { menu.noads, menu.minibuy, menu.superbuy, menu.ultrabuy, menu.hugebuy }.Concat(Many(10, i => Gui("offer" + (i + 5)))).ToArray();
 		menu.bg_gui = Gui("bg_gui");
 		menu.AvailableCons_txt = Add<GUIText>("AvailableCons_txt");
 		menu.buyCoins_go = Obj("buyCoins_go");
@@ -106,7 +106,7 @@ public static class Scenes
 		{
 			car.tag = "Player";
 			car.AddComponent<Rigidbody>();
-			car.AddComponent<BoxCollider>().size = new Vector3(4, 1.5f, 2);
+			car.AddComponent<BoxCollider>().size = new Vector3(4, 1.5f, 1.2f);
 			var c = car.AddComponent<carControlls>();
 			c.AudioSource1 = car.AddComponent<AudioSource>();
 			c.cyvizaCarRpms = new float[] { 50, 150 };
@@ -114,6 +114,7 @@ public static class Scenes
 			c.CarCam_obj = Obj("CarCam", car);
 			c.CarCam_obj.SetActive(false);
 			c.caranimater = Obj("caranimater", car);
+			Obj("ChasisCollider", car);
 			DieBox("herodie", car);
 		});
 	}
@@ -126,7 +127,7 @@ public static class Scenes
 		die.AddComponent<lvlcomplete>();
 	}
 
-	/// <summary>An opponent: its body turned to drive along +x on four wheels, with the gearbox its driver steps through.</summary>
+	/// <summary>An opponent, hidden: its body turned to drive along +x on four wheels, with the gearbox its driver steps through.</summary>
 	static GameObject Opponent(int number)
 	{
 		var car = Obj("Opponent" + number);
@@ -145,10 +146,12 @@ public static class Scenes
 		ai.WheelRRTrans = wheels[3];
 		ai.EnemyWcollider = wheels.Select(w => w.AddComponent<WheelCollider>()).ToArray();
 		DieBox("enemydie", car);
+		// AllPaths shows the one the race is run against.
+		car.SetActive(false);
 		return car;
 	}
 
-	static void Race()
+	public static void Race()
 	{
 		var cam = Obj("Main Camera", null, 0, 3, -10);
 		cam.tag = "MainCamera";

@@ -90,7 +90,11 @@ public class multitouch : MonoBehaviour {
 		camfollow.GameStartNow = true;
 		camfollow.ResetTimer();
 		cameraMovement.inMenu = false;
-		EnemyAi.mee.ChangetheopponentGears();
+		// A practice race has no opponent.
+		if (EnemyAi.mee)
+		{
+			EnemyAi.mee.ChangetheopponentGears();
+		}
 	}
 
 	/// <summary>

@@ -6,7 +6,7 @@ using UnityEngine;
 public class AN_PlusButton
 {
 	/// <summary>Every button made, oldest first.</summary>
-	public static readonly List<AN_PlusButton> made = new List<AN_PlusButton>();
+	public static List<AN_PlusButton> made = new List<AN_PlusButton>();
 
 	public readonly string url;
 	public readonly AN_PlusBtnSize size;

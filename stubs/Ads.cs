@@ -7,7 +7,7 @@ public class PromiseAdsManager
 	public static readonly PromiseAdsManager Instance = new PromiseAdsManager();
 
 	/// <summary>What was asked, in order: a game state's name, or "more games".</summary>
-	public readonly List<string> asked = new List<string>();
+	public static List<string> asked = new List<string>();
 
 	public void ShowAd(GameState state) { asked.Add(state.ToString()); }
 	public void ShowMoreGamesNew() { asked.Add("more games"); }

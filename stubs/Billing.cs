@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public static class GoogleIAB
 {
 	/// <summary>Each request as "sku: answer"; the answer is always unpaid.</summary>
-	public static readonly List<string> answers = new List<string>();
+	public static List<string> answers = new List<string>();
 
 	public static void purchaseProduct(string sku)
 	{

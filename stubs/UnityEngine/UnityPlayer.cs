@@ -103,6 +103,9 @@ namespace UnityEngine
 			Input.held = Input.down = true;
 		}
 
+		/// <summary>Moves the pointer without pressing.</summary>
+		public static void Move(float x, float y) { Input.mousePosition = new Vector3(x, y, 0); }
+
 		public static void Release()
 		{
 			Input.up = Input.held;
