@@ -47,11 +47,11 @@ static class Host
 	public static T Find<T>() where T : class { return (T)(object)Object.FindObjectOfType(typeof(T)); }
 	public static GUITexture Gui(string name) { return GameObject.Find(name).guiTexture; }
 
-	/// <summary>From the menu's home screen to the mode choice.</summary>
+	/// <summary>From the menu's home screen to the mode choice; a first run (newuser -1) has no saved progress.</summary>
 	public static void ModeChoice(int newuser, int opponentsCleared = 0)
 	{
 		Fresh();
-		PlayerPrefs.SetInt(gameEnum.Newuser, newuser);
+		if (newuser >= 0) PlayerPrefs.SetInt(gameEnum.Newuser, newuser);
 		PlayerPrefs.SetInt(gameEnum.UnlockedLevels, opponentsCleared);
 		UnityPlayer.Load("DragRacingMenu");
 		UnityPlayer.Run(3);
