@@ -53,7 +53,7 @@ public class carControlls : MonoBehaviour {
 
 	void Update () {
 		float speed = rigidbody.velocity.x;
-		if (camfollow.GameStartNow && lvlcomplete.winneris == "none" && !SpeedometerDallelix.engineStalled && !SpeedometerDallelix.stoppedforhelp)
+		if (camfollow.GameStartNow && lvlcomplete.winneris == "none" && !SpeedometerDallelix.engineStalled && !SpeedometerDallelix.stoppedforhelp && name != "playerCrashed")
 		{
 			firstRun = false;
 			multitouch.RefCarSpeed = TopSpeed * (gearNum + 1) / cyvizaCarGears.Length;
@@ -101,7 +101,7 @@ public class carControlls : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Running into the thief catches it once; running into traffic crashes the car, which
+	/// Running into the thief catches it once; running into traffic stops the car, crashed, which
 	/// camfollow sees by its name.
 	/// </summary>
 	void OnCollisionEnter(Collision obj)
@@ -117,6 +117,7 @@ public class carControlls : MonoBehaviour {
 		else if (obj.gameObject.GetComponent<enemycarMovement>() != null)
 		{
 			name = "playerCrashed";
+			rigidbody.velocity = Vector3.zero;
 		}
 	}
 }

@@ -97,3 +97,54 @@ static class Host
 		}
 	}
 }
+
+/// <summary>The highway chase: the race scene with traffic, its controls, a thief ahead and the try-again panel.</summary>
+static class Highway
+{
+	public static void Register()
+	{
+		UnityPlayer.Scene("MainGame", Build);
+	}
+
+	static GameObject Car(string name, float x, float z, bool traffic)
+	{
+		var car = Scenes.Obj(name, null, x, 0, z);
+		car.AddComponent<Rigidbody>();
+		car.AddComponent<BoxCollider>().size = new Vector3(4, 1.5f, 1.2f);
+		if (traffic) car.AddComponent<enemycarMovement>();
+		return car;
+	}
+
+	static void Build()
+	{
+		Scenes.Race();
+		GameObject.Find("LevelComplete").SetActive(false);
+		var f = Host.Find<camfollow>();
+		var look = Scenes.Add<colorChanger>("showroom");
+		look.dummycar = Scenes.Add<MeshRenderer>("dummycar").gameObject;
+		var traffic = Scenes.Add<enemycars>("traffic");
+		traffic.Alerter = Scenes.Obj("Alerter");
+		traffic.enemyCarsArray = Scenes.Many(8, i => Car("traffic" + i, 0, 0, true));
+		traffic.enemyCarsArray[4].transform.position = new Vector3(90, 0, -1.5f);
+		foreach (var c in traffic.enemyCarsArray.Skip(5)) c.SetActive(false);
+		Car("stoppedcar", 60, 0, true);
+		var thief = Car("thief", 30, 0, false);
+		thief.tag = "Theif";
+		thief.AddComponent<KillingThief>();
+		var pad = Scenes.Add<multitouchdemo>("pad");
+		pad.buttonTurnLeft = Scenes.Gui("turnleft", 0.1f, 0.1f, 60);
+		pad.buttonTurnRight = Scenes.Gui("turnright", 0.3f, 0.1f, 60);
+		pad.buttonDriveBackwards = Scenes.Gui("brake", 0.7f, 0.1f, 60);
+		pad.buttonDrive = Scenes.Gui("drive", 0.9f, 0.1f, 60);
+		Scenes.Obj("NewPlayareabtns");
+		var page = f.TryagainHolder.AddComponent<TryagainGui_page>();
+		page.LevelScore = Scenes.Add<GUIText>("LevelScore", f.TryagainHolder);
+		page.TotalDistanceText = Scenes.Add<GUIText>("TotalDistanceText", f.TryagainHolder);
+		page.ScoreeText = Scenes.Add<GUIText>("ScoreeText", f.TryagainHolder);
+		page.OvertakesText = Scenes.Add<GUIText>("OvertakesText", f.TryagainHolder);
+		page.TimeBonusText = Scenes.Add<GUIText>("TimeBonusText", f.TryagainHolder);
+		Scenes.Gui("chaseagain_gui", 0.3f, 0.3f, 60, f.TryagainHolder);
+		Scenes.Gui("home_gui", 0.7f, 0.3f, 60, f.TryagainHolder);
+		foreach (string n in new[] { "facebooks", "Criminlescaped_guii", "Scorebox2_gui", "more_gui", "Achiev_gui", "leader_gui" }) Scenes.Gui(n, 0, 0, 0, f.TryagainHolder);
+	}
+}
