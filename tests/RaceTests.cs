@@ -44,7 +44,7 @@ public class RaceTests
 	}
 
 	[Fact]
-	public void WithoutShiftsTheOpponentWins()
+	public void WithoutShiftsTheOpponentWinsAndEachScreenAskedForItsAd()
 	{
 		Host.QuickRace();
 		var results = Host.Race(0.5f);
@@ -53,6 +53,7 @@ public class RaceTests
 		Assert.Equal("Reward $0", results.scoreboardTexts[4].text);
 		Assert.Equal("Reward $2000", results.scoreboardTexts[10].text);
 		Assert.Equal(0, DragRaceMenu.TotalCoins);
+		Assert.Equal(new[] { "MENU", "GAME_PLAY", "LEVEL_COMPLETE" }, PromiseAdsManager.asked);
 	}
 
 	[Fact]
