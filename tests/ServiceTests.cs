@@ -120,3 +120,72 @@ public class ServiceTests
 		}
 	}
 }
+
+public class EffectTests
+{
+	[Fact]
+	public void EachEffectDoesItsOneThing()
+	{
+		Host.Fresh();
+		UnityPlayer.Reset(640, 400);
+		Scenes.Register();
+		var wide = new Texture2D();
+		UnityPlayer.Resource("arrowtex", wide);
+		UnityPlayer.Scene("effects", () =>
+		{
+			Scenes.Add<arrowrotate>("spinner");
+			var bg = Scenes.Gui("background");
+			bg.gameObject.AddComponent<BgTextures>().Backgrounds = Scenes.Many(3, i => new Texture2D());
+			Scenes.Add<MeshRenderer>("arrow").gameObject.AddComponent<descarrowcolor>();
+			var booster = Scenes.Add<AudioSource>("booster");
+			booster.enabled = false;
+			booster.clip = Scenes.Clip(1);
+			booster.gameObject.AddComponent<Boosterpart>();
+			var skin = Scenes.Add<MeshRenderer>("skin").gameObject.AddComponent<dummySkinrotation>();
+			skin.AnimationSpeed = 2;
+			Scenes.Add<MeshRenderer>("slowskin").gameObject.AddComponent<dummySkinrotation>().AnimationSpeed = 0.5f;
+			Scenes.Add<cameraMovement>("cameramover");
+			Scenes.Gui("settings_bg", 0.5f, 0.5f, 100).gameObject.AddComponent<DragRaceSettings>();
+			Scenes.Gui("achiv_gui", 0.5f, 0.5f, 60).gameObject.AddComponent<Cyviza_Util>();
+			Scenes.Obj("player", null, 0, 0, 30).tag = "Player";
+			Scenes.Add<camer>("chasecam");
+		});
+		BgTextures.bgNum = 2;
+		cameraMovement.inMenu = false;
+		UnityPlayer.Load("effects");
+		UnityPlayer.Run(0.06f);
+		Assert.Equal(15, GameObject.Find("spinner").transform.eulerAngles.y, 3);
+		Assert.Same(GameObject.Find("background").GetComponent<BgTextures>().Backgrounds[2], Host.Gui("background").texture);
+		Assert.Same(wide, GameObject.Find("arrow").renderer.material.mainTexture);
+		Assert.Equal("Self-Illumin/Diffuse", GameObject.Find("arrow").renderer.material.shader.name);
+		Assert.True(GameObject.Find("booster").audio.enabled && GameObject.Find("booster").audio.isPlaying);
+		Assert.Equal(Time.time * 2, GameObject.Find("skin").renderer.material.mainTextureOffset.x, 3);
+		Assert.True(GameObject.Find("skin").renderer.enabled);
+		Assert.False(GameObject.Find("slowskin").renderer.enabled);
+		Assert.True(cameraMovement.inMenu);
+		Assert.Equal(new Rect(-25, -25, 50, 50).ToString(), Host.Gui("settings_bg").pixelInset.ToString());
+		Assert.Equal(new Rect(-15, -15, 30, 30).ToString(), Host.Gui("achiv_gui").pixelInset.ToString());
+		float before = (GameObject.Find("chasecam").transform.position - GameObject.Find("player").transform.position).magnitude;
+		UnityPlayer.Run(2);
+		Assert.True((GameObject.Find("chasecam").transform.position - GameObject.Find("player").transform.position).magnitude < before);
+		Assert.Equal("00:02", UnityPlayer.Labels[0]);
+	}
+
+	[Fact]
+	public void TheRaceEffectsFollowTheHerosSpeed()
+	{
+		Host.Fresh();
+		UnityPlayer.Scene("MainGame", () =>
+		{
+			Scenes.Race();
+			Scenes.Add<MeshRenderer>("arrows").gameObject.AddComponent<ArrowPanelAnimation>();
+		});
+		UnityPlayer.Load("MainGame");
+		UnityPlayer.Click(200, 200);
+		UnityPlayer.Run(5);
+		float speed = camfollow.mee.HeroCar.rigidbody.velocity.x;
+		Assert.True(speed > 5);
+		Assert.Equal(Time.time * speed / 50, GameObject.Find("arrows").renderer.material.mainTextureOffset.x, 1);
+		Assert.InRange(GameObject.Find("speedneedle").transform.localEulerAngles.y, 1, 100 * speed / 100);
+	}
+}
