@@ -124,9 +124,7 @@ public class HighwayTests
 		Host.Fresh();
 		UnityPlayer.Scene("pad", () =>
 		{
-			var cam = Scenes.Obj("camera");
-			cam.tag = "MainCamera";
-			cam.AddComponent<Camera>();
+			Host.MainCamera();
 			foreach (var b in new[] { ("Left", 0f), ("Right", 3f), ("Accelarate", -3f) })
 				Scenes.Obj(b.Item1, null, 0, b.Item2, 10).AddComponent<BoxCollider>();
 			Scenes.Gui("touchpad", 0.5f, 0.24f, 60).gameObject.AddComponent<multipletouch>();

@@ -69,8 +69,8 @@ static class Host
 		Until("MainGame");
 	}
 
-	/// <summary>Taps at the given seconds from now, then plays on until the results screen.</summary>
-	public static DragRaceLvlComplete Race(params float[] taps)
+	/// <summary>Taps the race screen at the given seconds from now.</summary>
+	public static void Tap(params float[] taps)
 	{
 		double start = Time.time;
 		foreach (float t in taps)
@@ -78,8 +78,22 @@ static class Host
 			while (Time.time - start < t) UnityPlayer.Step();
 			UnityPlayer.Click(200, 200);
 		}
+	}
+
+	/// <summary>Taps at the given seconds from now, then plays on until the results screen.</summary>
+	public static DragRaceLvlComplete Race(params float[] taps)
+	{
+		Tap(taps);
 		Until("DragRacingLevelComplete");
 		return Find<DragRaceLvlComplete>();
+	}
+
+	/// <summary>A main camera at the origin, looking along +z.</summary>
+	public static void MainCamera()
+	{
+		var cam = Scenes.Obj("camera");
+		cam.tag = "MainCamera";
+		cam.AddComponent<Camera>();
 	}
 
 	public static readonly float[] WellTimed = { 0.5f, 5.7f, 7.9f, 10.1f };

@@ -6,12 +6,7 @@ public class RaceTests
 	/// <summary>Taps at the given seconds from now, then plays on until someone crosses the line.</summary>
 	static void RaceToTheLine(params float[] taps)
 	{
-		double start = Time.time;
-		foreach (float t in taps)
-		{
-			while (Time.time - start < t) UnityPlayer.Step();
-			UnityPlayer.Click(200, 200);
-		}
+		Host.Tap(taps);
 		for (int i = 0; i < 3000 && lvlcomplete.winneris == "none"; i++) UnityPlayer.Step();
 	}
 

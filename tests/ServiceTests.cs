@@ -66,9 +66,7 @@ public class ServiceTests
 			Host.Fresh();
 			UnityPlayer.Scene(screen.Item1, () =>
 			{
-				var cam = Scenes.Obj("camera");
-				cam.tag = "MainCamera";
-				cam.AddComponent<Camera>();
+				Host.MainCamera();
 				Scenes.Obj("play", null, 0, 0, 10).AddComponent<BoxCollider>();
 				Scenes.Obj("other", null, 0, 3, 10).AddComponent<BoxCollider>();
 				if (screen.Item1 == "fail") Scenes.Add<LevelFail>("screen"); else Scenes.Add<menu>("screen");
@@ -90,9 +88,7 @@ public class ServiceTests
 		Host.Fresh();
 		UnityPlayer.Scene("showroom", () =>
 		{
-			var cam = Scenes.Obj("camera");
-			cam.tag = "MainCamera";
-			cam.AddComponent<Camera>();
+			Host.MainCamera();
 			var car = Scenes.Obj("car", null, 0, 0, 10);
 			car.AddComponent<BoxCollider>();
 			car.AddComponent<ObjectRotator>().Y_axis = true;
