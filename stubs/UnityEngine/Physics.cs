@@ -66,7 +66,6 @@ namespace UnityEngine
 	{
 		public Collider collider { get; internal set; }
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
-		public float distance { get; internal set; }
 	}
 
 	public class Camera : Behaviour
@@ -115,7 +114,7 @@ namespace UnityEngine
 					near = Math.Max(near, Math.Min(t1, t2));
 					far = Math.Min(far, Math.Max(t1, t2));
 				}
-				if (near <= far && near < best) { best = near; hitInfo = new RaycastHit { collider = b, distance = near }; }
+				if (near <= far && near < best) { best = near; hitInfo = new RaycastHit { collider = b }; }
 			}
 			return hitInfo.collider != null;
 		}
