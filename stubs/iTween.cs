@@ -41,14 +41,12 @@ public class iTween : MonoBehaviour
 		t.kind = kind;
 		t.args = args;
 		t.from = from;
-		t.time = Number("time", 1);
-		t.delay = Number("delay", 0);
+		t.time = t.Get("time", 1);
+		t.delay = t.Get("delay", 0);
 		object e = args["easetype"];
 		if (e is EaseType) t.ease = (EaseType)e;
 		else if (e == null || !Enum.TryParse(e.ToString(), out t.ease)) t.ease = EaseType.easeOutExpo;
 		if (t.delay <= 0) t.Begin();
-
-		float Number(string key, float otherwise) { return args.ContainsKey(key) ? Convert.ToSingle(args[key]) : otherwise; }
 	}
 
 	float Get(string key, float otherwise) { return args.ContainsKey(key) ? Convert.ToSingle(args[key]) : otherwise; }
