@@ -38,6 +38,7 @@ public class carControlls : MonoBehaviour {
 	public static bool firstRun = true;
 	public static float EnemyCarSpeed = 20;
 	float startx;
+	enemycars traffic;
 	List<GameObject> carsAhead = new List<GameObject>();
 
 	void Start () {
@@ -49,6 +50,7 @@ public class carControlls : MonoBehaviour {
 		TheifDied = false;
 		firstRun = true;
 		startx = transform.position.x;
+		traffic = (enemycars)FindObjectOfType(typeof(enemycars));
 	}
 
 	void Update () {
@@ -75,7 +77,6 @@ public class carControlls : MonoBehaviour {
 	/// </summary>
 	void countovertakes()
 	{
-		enemycars traffic = (enemycars)FindObjectOfType(typeof(enemycars));
 		if (traffic == null)
 		{
 			return;

@@ -65,7 +65,6 @@ public class iTween : MonoBehaviour
 			: kind == "punch" ? With(Vector3.zero) : With(now);
 		start = kind == "value" ? new Vector3(Get("from", 0), 0, 0) : now;
 		if (from) { Vector3 s = start; start = end; end = s; }
-		if (kind == "punch") { start = now; }
 		if (time <= 0) Finish(); else Apply(0);
 	}
 
