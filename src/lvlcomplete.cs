@@ -377,6 +377,7 @@ public class lvlcomplete : MonoBehaviour
                         RewardEarned = 1000;
                         opponentRewardEarned=RewardEarned/2;
                     }
+                    PlayerPrefs.SetInt(gameEnum.DTotalCoins, (int)DragRaceMenu.TotalCoins);
                     herocompletedtime=camfollow.mee.texta;
                     // The loser's time is shown as the winner's display seconds plus 5 (plus 10
                     // when the hero loses below). It is not carried into minutes, so 1:58 becomes

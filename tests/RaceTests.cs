@@ -36,6 +36,14 @@ public class RaceTests
 		Assert.Equal("Hero", lvlcomplete.winneris);
 		Assert.Equal(2000, DragRaceMenu.TotalCoins);
 		Assert.Empty(UnityPlayer.Errors);
+
+		UnityPlayer.Run(1.2f);
+		UnityPlayer.Click("home_gui");
+		Host.Until("DragRacingMenu");
+		UnityPlayer.Run(1);
+		UnityPlayer.Click("store_gui");
+		UnityPlayer.Run(1);
+		Assert.Equal("$2000", Host.Find<DragRaceMenu>().AvailableCons_txt.text);
 	}
 
 	[Fact]
