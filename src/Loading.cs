@@ -28,6 +28,7 @@ public class Loading : MonoBehaviour {
 		};
 	// Use this for initialization
   	void Start () {
+		loadNow=false;
 		hint_txt.fontSize=Screen.width/35;
 		// The int overload of Random.Range excludes the max, so the index runs from 0 to
 		// Notes.Length - 1.

@@ -44,6 +44,10 @@ public class MenuTests
 		Assert.Equal("loading", Application.loadedLevelName);
 		UnityPlayer.Run(0.1f);
 		Assert.Equal("DragRacingUpgrade", Application.loadedLevelName);
+		UnityPlayer.Click("play_gui");
+		UnityPlayer.Run(0.06f);
+		Assert.Equal("loading", Application.loadedLevelName);
+		Host.Until("MainGame");
 	}
 
 	[Fact]
