@@ -73,11 +73,11 @@ public class carControlls : MonoBehaviour {
 
 	/// <summary>
 	/// A traffic car that was ahead and falls behind within one lane (3.5 apart, as enemycars lays
-	/// them) counts once.
+	/// them) counts once, until the car crashes.
 	/// </summary>
 	void countovertakes()
 	{
-		if (traffic == null)
+		if (traffic == null || name == "playerCrashed")
 		{
 			return;
 		}

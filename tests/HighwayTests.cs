@@ -186,12 +186,15 @@ public class HighwayTests
 		Assert.True(thief.GetComponent<BoxCollider>().isTrigger);
 
 		var page = Host.Find<camfollow>().TryagainHolder;
-		for (int i = 0; i < 1000 && !page.activeSelf; i++) UnityPlayer.Step();
-		Assert.Equal("playerCrashed", camfollow.mee.HeroCar.name);
-		UnityPlayer.Step();
 		var car = carControlls.mee;
+		for (int i = 0; i < 1000 && car.name != "playerCrashed"; i++) UnityPlayer.Step();
+		Assert.Equal("playerCrashed", camfollow.mee.HeroCar.name);
+		int overtakes = car.CloseOverTakes;
+		Assert.True(overtakes >= 1);
+		UnityPlayer.Key(KeyCode.UpArrow, true);
+		for (int i = 0; i < 1000 && !page.activeSelf; i++) UnityPlayer.Step();
+		UnityPlayer.Step();
 		Assert.True(car.LevelDistance > 0.04f);
-		Assert.True(car.CloseOverTakes >= 1);
 		var texts = page.GetComponent<TryagainGui_page>();
 		Assert.Equal("Theifs Caught       : 1 $  ", texts.ScoreeText.text);
 		Assert.Equal("Total Distance   : " + car.LevelDistance + " km  ", texts.TotalDistanceText.text);
@@ -199,6 +202,7 @@ public class HighwayTests
 		Assert.Equal("Time Bonus               : " + 2 * (camfollow.displayMinutes * 60 + camfollow.displaySeconds) + " $", texts.TimeBonusText.text);
 		UnityPlayer.Run(9.1f);
 		Assert.Equal("Total Money 100 $", texts.LevelScore.text);
+		Assert.Equal(overtakes, car.CloseOverTakes);
 		UnityPlayer.Click("home_gui");
 		Host.Until("HomeMenu");
 		Assert.Equal(0, HighwayMenu.KilledTheifs);
