@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// <summary>
 /// The hero's car, on the HeroCar prefabs. While the race runs it drives along +x, its speed
 /// easing toward the current gear's top speed. In the highway chase it catches the thief, crashes
-/// into traffic and counts close overtakes.
+/// into traffic, counts close overtakes and answers the steering and brake controls.
 /// </summary>
 public class carControlls : MonoBehaviour {
 	public static carControlls mee;
@@ -37,6 +37,10 @@ public class carControlls : MonoBehaviour {
 	/// </summary>
 	public static bool firstRun = true;
 	public static float EnemyCarSpeed = 20;
+	/// <summary>
+	/// How fast the highway controls move the car across the road.
+	/// </summary>
+	const float SideSpeed = 5;
 	float startx;
 	enemycars traffic;
 	List<GameObject> carsAhead = new List<GameObject>();
@@ -59,8 +63,18 @@ public class carControlls : MonoBehaviour {
 		{
 			firstRun = false;
 			multitouch.RefCarSpeed = TopSpeed * (gearNum + 1) / cyvizaCarGears.Length;
-			speed = Mathf.Lerp(speed, multitouch.RefCarSpeed, Time.deltaTime * 0.5f);
-			rigidbody.velocity = new Vector3(speed, rigidbody.velocity.y, rigidbody.velocity.z);
+			// The brake eases the car toward a stop; left (+z) and right (-z) move it across the road.
+			speed = Mathf.Lerp(speed, multitouchdemo.deAccelG ? 0 : multitouch.RefCarSpeed, Time.deltaTime * 0.5f);
+			float side = 0;
+			if (multitouchdemo.Left || multipletouch.left)
+			{
+				side += SideSpeed;
+			}
+			if (multitouchdemo.Right || multipletouch.right)
+			{
+				side -= SideSpeed;
+			}
+			rigidbody.velocity = new Vector3(speed, rigidbody.velocity.y, side);
 		}
 		carFactor = speed / TopSpeed;
 		if (speed > MaxSpeedGained)

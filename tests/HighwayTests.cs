@@ -120,6 +120,21 @@ public class HighwayTests
 		UnityPlayer.Touch();
 		UnityPlayer.Step();
 		Assert.False(multitouchdemo.accelG || multitouchdemo.Right);
+		UnityPlayer.Click(200, 200);
+		UnityPlayer.Run(4);
+		var hero = carControlls.mee.transform;
+		UnityPlayer.Key(KeyCode.LeftArrow, true);
+		UnityPlayer.Run(0.5f);
+		UnityPlayer.Key(KeyCode.LeftArrow, false);
+		Assert.InRange(hero.position.z, 2, 3);
+		UnityPlayer.Key(KeyCode.RightArrow, true);
+		UnityPlayer.Run(0.5f);
+		UnityPlayer.Key(KeyCode.RightArrow, false);
+		Assert.InRange(hero.position.z, -0.5f, 0.5f);
+		float speed = hero.rigidbody.velocity.x;
+		UnityPlayer.Key(KeyCode.DownArrow, true);
+		UnityPlayer.Run(1);
+		Assert.True(hero.rigidbody.velocity.x < speed);
 
 		Host.Fresh();
 		UnityPlayer.Scene("pad", () =>
