@@ -210,7 +210,8 @@ public static class Scenes
 		paths.oboxx = Add<GUIText>("oboxx");
 		paths.oboxx2 = Add<GUIText>("oboxx2");
 		paths.camerreffffarjun = Obj("camerref");
-		paths.Thiefs_go = Many(2, Opponent);
+		// One opponent per story opponent, as story mode picks them by number.
+		paths.Thiefs_go = Many(20, Opponent);
 		Obj("ThiefPosition0", null, 0, 0, -4);
 
 		var finish = Obj("LevelComplete", null, TrackLength);

@@ -136,11 +136,11 @@ public class MenuTests
 	[Fact]
 	public void OpponentButtonsFollowTheUnlocksAndTheNextOneStartsItsRace()
 	{
-		Host.Fresh();
-		PlayerPrefs.SetInt(gameEnum.UnlockedLevels, 2);
-		DragRaceMenu.comingfor = "stage1btn";
-		DragRaceMenu.tournamentNumber = 1;
-		UnityPlayer.Load("DragRaceSelectRacer");
+		Host.ModeChoice(4, 2);
+		UnityPlayer.Click("storymode_gui");
+		UnityPlayer.Run(2);
+		UnityPlayer.Click("stage1btn");
+		Host.Until("DragRaceSelectRacer");
 		UnityPlayer.Step();
 		Assert.Equal(new[] { "state2", "state2", "state1", "state0", "state0" },
 			new[] { "opponent1", "opponent2", "opponent3", "opponent4", "stage1btnboss" }.Select(n => Host.Gui(n).texture.name));
@@ -156,6 +156,11 @@ public class MenuTests
 		Assert.Equal(2, multiGuiholder_cyviza.currentOpponentNumber);
 		Assert.Equal(1, AllPaths.rrca);
 		Host.Until("MainGame");
+		UnityPlayer.Run(0.2f);
+		Assert.True(GameObject.Find("Opponent2").activeSelf);
+		Host.Race(0.5f);
+		Assert.Equal("Opponent", lvlcomplete.winneris);
+		Assert.Empty(UnityPlayer.Errors);
 	}
 
 	[Fact]
