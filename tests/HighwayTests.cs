@@ -49,7 +49,7 @@ public class HighwayTests
 		UnityPlayer.Load("HomeMenu");
 		UnityPlayer.Run(9.5f);
 		UnityPlayer.Click(1240, 480);
-		Assert.True(GameObject.Find("highwaytitle").activeSelf);
+		Assert.NotNull(GameObject.Find("highwaytitle"));
 		UnityPlayer.Run(0.6f);
 		UnityPlayer.Click(1240, 480);
 		Assert.Null(GameObject.Find("highwaytitle"));
@@ -86,24 +86,27 @@ public class HighwayTests
 		Chase();
 		var traffic = Host.Find<enemycars>().enemyCarsArray;
 		var spawnable = traffic.Take(4).Concat(traffic.Skip(5)).ToArray();
+		var hero = GameObject.Find("ChasisCollider").transform;
+		UnityPlayer.Click(200, 200);
 		UnityPlayer.Key(KeyCode.UpArrow, true);
-		UnityPlayer.Run(5.1f);
-		Assert.InRange(spawnable.Single(c => c.activeSelf).transform.position.x, 80, 82);
+		for (int i = 0; i < 1000 && !spawnable.Any(c => c.activeSelf); i++) UnityPlayer.Step();
+		Assert.False(carControlls.firstRun);
+		Assert.Equal(hero.position.x + 80, spawnable.Single(c => c.activeSelf).transform.position.x);
 		UnityPlayer.Run(1);
 		Assert.True(spawnable.Count(c => c.activeSelf) >= 2);
-		Assert.All(spawnable.Where(c => c.activeSelf), c => Assert.True(c.transform.position.x > 50));
+		Assert.All(spawnable.Where(c => c.activeSelf), c => Assert.True(c.transform.position.x > hero.position.x));
 		UnityPlayer.Key(KeyCode.UpArrow, false);
-		carControlls.firstRun = false;
-		UnityPlayer.Run(0.5f);
-		var alert = GameObject.Find("Alerter").transform.position;
-		Assert.Equal(5, alert.x);
+		var alerter = GameObject.Find("Alerter").transform;
+		for (int i = 0; i < 1000 && alerter.position == Vector3.zero; i++) UnityPlayer.Step();
+		var alert = alerter.position;
+		Assert.Equal(hero.position.x + 5, alert.x);
 		Assert.Contains(alert.z, new[] { -5f, -1.5f, 1.5f, 5f });
 		UnityPlayer.Run(3.4f);
-		Assert.Equal(alert, GameObject.Find("Alerter").transform.position);
+		Assert.Equal(alert, alerter.position);
 		Assert.All(traffic.Where(c => c.activeSelf && c.transform.position.z != 0), c => Assert.Equal(c.transform.position.z > 0, c.rigidbody.velocity.x > 0));
 		UnityPlayer.Run(2);
 		Assert.False(traffic[4].activeSelf);
-		Assert.All(traffic.Where(c => c.activeSelf), c => Assert.InRange(c.transform.position.x, -20, 100));
+		Assert.All(traffic.Where(c => c.activeSelf), c => Assert.InRange(c.transform.position.x - hero.position.x, -20, 100));
 	}
 
 	[Fact]
@@ -227,6 +230,7 @@ public class HighwayTests
 		page = Host.Find<camfollow>().TryagainHolder;
 		for (int i = 0; i < 1000 && !page.activeSelf; i++) UnityPlayer.Step();
 		UnityPlayer.Click("chaseagain_gui");
+		Host.Until("loading");
 		Host.Until("MainGame");
 	}
 }

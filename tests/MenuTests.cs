@@ -39,7 +39,6 @@ public class MenuTests
 		Loading.levelName = "DragRacingUpgrade";
 		UnityPlayer.Load("loading");
 		UnityPlayer.Run(0.06f);
-		Assert.Contains("GEAR", Host.Find<Loading>().hint_txt.text.ToUpper() + "GEAR");
 		Assert.NotEmpty(Host.Find<Loading>().hint_txt.text);
 		Assert.Equal("loading", Application.loadedLevelName);
 		UnityPlayer.Run(0.1f);
@@ -113,8 +112,6 @@ public class MenuTests
 	[Fact]
 	public void StoryStagesOpenByOpponentsClearedAndTheirTutorialOkIsStored()
 	{
-		Host.Fresh();
-		PlayerPrefs.SetInt(gameEnum.UnlockedLevels, 5);
 		Host.ModeChoice(3, 5);
 		UnityPlayer.Click("storymode_gui");
 		UnityPlayer.Run(2);

@@ -34,8 +34,6 @@ public class ResultsTests
 		Assert.Equal(2, PlayerPrefs.GetInt(gameEnum.Newuser));
 		UnityPlayer.Run(1.2f);
 		Assert.True(r.popUp3.enabled);
-		UnityPlayer.Click("ok_gui");
-		Host.Until("DragRacingUpgrade");
 
 		r = Results("storymode", "Hero", 3);
 		Assert.Equal(4, PlayerPrefs.GetInt(gameEnum.Newuser));

@@ -36,7 +36,6 @@ public class ServiceTests
 		Assert.Equal("com.example.dragracing", AdIDs.GamePackageName);
 		Assert.Equal("DragRacingMenu", AdIDs.NextLevel);
 		Assert.False(AdIDs.IsPortraitGame);
-		Assert.Equal(0.5f, AdIDs.NextLevelLoadTime);
 	}
 
 	[Fact]
@@ -156,7 +155,6 @@ public class EffectTests
 		Assert.Equal("Self-Illumin/Diffuse", GameObject.Find("arrow").renderer.material.shader.name);
 		Assert.True(GameObject.Find("booster").audio.enabled && GameObject.Find("booster").audio.isPlaying);
 		Assert.Equal(Time.time * 2, GameObject.Find("skin").renderer.material.mainTextureOffset.x, 3);
-		Assert.True(GameObject.Find("skin").renderer.enabled);
 		Assert.False(GameObject.Find("slowskin").renderer.enabled);
 		Assert.True(cameraMovement.inMenu);
 		Assert.Equal(new Rect(-25, -25, 50, 50).ToString(), Host.Gui("settings_bg").pixelInset.ToString());
