@@ -69,6 +69,16 @@ static class Host
 		Until("MainGame");
 	}
 
+	/// <summary>A returning player's story mode, up to the opponent choice of stage 1.</summary>
+	public static void StoryStageOne(int opponentsCleared = 0)
+	{
+		ModeChoice(4, opponentsCleared);
+		UnityPlayer.Click("storymode_gui");
+		UnityPlayer.Run(2);
+		UnityPlayer.Click("stage1btn");
+		Until("DragRaceSelectRacer");
+	}
+
 	/// <summary>Taps the race screen at the given seconds from now.</summary>
 	public static void Tap(params float[] taps)
 	{

@@ -133,11 +133,7 @@ public class MenuTests
 	[Fact]
 	public void OpponentButtonsFollowTheUnlocksAndTheNextOneStartsItsRace()
 	{
-		Host.ModeChoice(4, 2);
-		UnityPlayer.Click("storymode_gui");
-		UnityPlayer.Run(2);
-		UnityPlayer.Click("stage1btn");
-		Host.Until("DragRaceSelectRacer");
+		Host.StoryStageOne(2);
 		UnityPlayer.Step();
 		Assert.Equal(new[] { "state2", "state2", "state1", "state0", "state0" },
 			new[] { "opponent1", "opponent2", "opponent3", "opponent4", "stage1btnboss" }.Select(n => Host.Gui(n).texture.name));

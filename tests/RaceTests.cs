@@ -62,11 +62,7 @@ public class RaceTests
 	[Fact]
 	public void AFirstStoryWinUnlocksTheNextOpponentAndPaysTheClearedOnesReward()
 	{
-		Host.ModeChoice(4);
-		UnityPlayer.Click("storymode_gui");
-		UnityPlayer.Run(2);
-		UnityPlayer.Click("stage1btn");
-		Host.Until("DragRaceSelectRacer");
+		Host.StoryStageOne();
 		UnityPlayer.Click("opponent1");
 		Host.Until("MainGame");
 		Host.Race(Host.WellTimed);
