@@ -230,6 +230,8 @@ public class DragRaceMenu : MonoBehaviour {
         else if (comingfor == "settingspage")
         {
             BribeviaLogo.enabled = false;
+            resetButtons(0, homeOver_gui, home_gui);
+            showTitle();
      
             Invoke("swapSound", 0.1f);
             StartCoroutine(switchtoSound(0, true, 1.0f));
@@ -576,9 +578,9 @@ public class DragRaceMenu : MonoBehaviour {
 
             if (Input.GetMouseButtonDown(0)  && disablebuttons == false)
             {
-                // Any tap on the home screen once the logo is gone opens mode select. Newuser 0
-                // shows the first tutorial popup on top.
-                if (BgTextures.bgNum == 0 && !BribeviaLogo.enabled)
+                // Any tap on the home screen once the logo is gone, but for one on the store or
+                // upgrade button, opens mode select. Newuser 0 shows the first tutorial popup on top.
+                if (BgTextures.bgNum == 0 && !BribeviaLogo.enabled && !store_gui.GetScreenRect().Contains(Input.mousePosition) && !upgrade_gui.GetScreenRect().Contains(Input.mousePosition))
                 {
                     print("mode");
                         enablebuttons = false;
@@ -589,7 +591,8 @@ public class DragRaceMenu : MonoBehaviour {
 
                     hideTitle();
                     // After this call bgNum is still 0 until enablecam runs, and disablebuttons is
-                    // now true. The checks below still run in this same frame.
+                    // now true. The checks below still run in this same frame, but the tap is on
+                    // none of their live buttons.
                     resetButtons(3, home_gui, homeOver_gui);
 					if(PlayerPrefs.GetInt(gameEnum.Newuser)==0){
                         inpopUp = true;
@@ -611,9 +614,8 @@ public class DragRaceMenu : MonoBehaviour {
                     iTween.FadeTo(freecoins_gui.gameObject, iTween.Hash("alpha", 0, "time", 0));
                 }
 
-                // This check has no enabled test, so the rect is live even when the button is
-                // hidden.
-                if (settings_gui.GetScreenRect().Contains(Input.mousePosition))
+                // Live only while the button shows; it is hidden on the home screen.
+                if (settings_gui.GetScreenRect().Contains(Input.mousePosition) && settings_gui.enabled)
                 {
 
                     Application.LoadLevel("settings");

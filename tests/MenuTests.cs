@@ -74,6 +74,31 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void AHomeTapOpensOnlyTheButtonItHitsAndSettingsComesBackHome()
+	{
+		Host.Fresh();
+		UnityPlayer.Load("DragRacingMenu");
+		UnityPlayer.Run(3);
+		UnityPlayer.Click("store_gui");
+		UnityPlayer.Run(2);
+		Assert.Equal(2, BgTextures.bgNum);
+		Assert.False(Host.Gui("pop1").enabled);
+
+		Host.ModeChoice(2);
+		UnityPlayer.Click("settings_gui");
+		Host.Until("settings");
+		DragRaceMenu.comingfor = "settingspage";
+		UnityPlayer.Load("DragRacingMenu");
+		UnityPlayer.Run(1.5f);
+		Assert.Equal(0, BgTextures.bgNum);
+		Assert.Equal(1, Host.Gui("menu_bg").color.a);
+		UnityPlayer.Click("settings_gui");
+		UnityPlayer.Run(1);
+		Assert.Equal("DragRacingMenu", Application.loadedLevelName);
+		Assert.Equal(3, BgTextures.bgNum);
+	}
+
+	[Fact]
 	public void QuickRaceGoesToCarChoiceUnlessACarIsChosen()
 	{
 		Host.ModeChoice(2);
