@@ -361,11 +361,11 @@ public class lvlcomplete : MonoBehaviour
                         RewardEarned = DragRaceMenu.storyModeRewards[DragRaceMenu.OpponentsClearedNum - 1];
                         opponentRewardEarned = RewardEarned / 2;
                         // Every fifth cleared opponent (5, 10, 15, ...) marks the stage as
-                        // cleared.
+                        // cleared, and counts it once.
                         if ((DragRaceMenu.OpponentsClearedNum % 5) == 0)
                         {
                             selectOpponent.IsStageCleared = true;
-                            if (DragRaceMenu.OpponentsClearedNum < DragRaceMenu.StagesCleared)
+                            if (DragRaceMenu.StagesCleared < DragRaceMenu.OpponentsClearedNum / 5)
                             {
                                 DragRaceMenu.StagesCleared++;
                             }
@@ -379,10 +379,9 @@ public class lvlcomplete : MonoBehaviour
                     }
                     PlayerPrefs.SetInt(gameEnum.DTotalCoins, (int)DragRaceMenu.TotalCoins);
                     herocompletedtime=camfollow.mee.texta;
-                    // The loser's time is shown as the winner's display seconds plus 5 (plus 10
-                    // when the hero loses below). It is not carried into minutes, so 1:58 becomes
-                    // "1:63".
-                    opponentcompletedtime = camfollow.displayMinutes + ":" + (camfollow.displaySeconds + 5);
+                    // The loser's time is shown as the winner's display time plus 5 seconds (plus
+                    // 10 when the hero loses below), carried into minutes: 1:58 gives 2 minutes 3.
+                    opponentcompletedtime = (camfollow.displayMinutes + (camfollow.displaySeconds + 5) / 60) + ":" + (camfollow.displaySeconds + 5) % 60;
                 }
                 else if(obj.gameObject.tag=="Theif" && winneris!="Hero")
                 {
@@ -395,7 +394,7 @@ public class lvlcomplete : MonoBehaviour
                     RewardEarned = 0;
                     opponentRewardEarned = 2000;
                     opponentcompletedtime = camfollow.mee.texta;
-                    herocompletedtime = camfollow.displayMinutes + ":" + (camfollow.displaySeconds + 10);
+                    herocompletedtime = (camfollow.displayMinutes + (camfollow.displaySeconds + 10) / 60) + ":" + (camfollow.displaySeconds + 10) % 60;
 					
                 }
 

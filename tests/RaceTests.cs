@@ -70,6 +70,13 @@ public class RaceTests
 		Assert.Equal(1, PlayerPrefs.GetInt(gameEnum.UnlockedLevels));
 		Assert.Equal(DragRaceMenu.storyModeRewards[0], lvlcomplete.RewardEarned);
 		Assert.Equal(DragRaceMenu.storyModeRewards[0], DragRaceMenu.TotalCoins);
+
+		Host.StoryStageOne(4);
+		UnityPlayer.Click("stage1btnboss");
+		Host.Until("MainGame");
+		Host.Race(Host.WellTimed);
+		Assert.Equal(5, PlayerPrefs.GetInt(gameEnum.UnlockedLevels));
+		Assert.Equal(1, DragRaceMenu.StagesCleared);
 	}
 
 	[Fact]
