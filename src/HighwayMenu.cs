@@ -244,7 +244,9 @@ public class HighwayMenu : MonoBehaviour {
 			}
 			
 			
-			if (settings_btn.GetScreenRect().Contains (Input.mousePosition)) 
+			// A page button reacts once it has faded in after the intro, and not while a car
+			// slides, so a slide cannot be interrupted.
+			if (settings_btn.GetScreenRect().Contains (Input.mousePosition) && settings_btn.color.a > 0 && !pageIs.StartsWith("Clicked")) 
 			{
 				CamRef = cam3a;
 				// The settings and store pages are drawn by SecondCamera, so this camera is
@@ -257,7 +259,7 @@ public class HighwayMenu : MonoBehaviour {
 				ShowSettingsPage();				
 			}	
 			
-			if (store_btn.GetScreenRect().Contains (Input.mousePosition)) 
+			if (store_btn.GetScreenRect().Contains (Input.mousePosition) && store_btn.color.a > 0 && !pageIs.StartsWith("Clicked")) 
 			{
 				CamRef = cam3a;
 				GetComponent<Camera>().enabled = false;	
@@ -266,7 +268,7 @@ public class HighwayMenu : MonoBehaviour {
 				upgardePageButtonsReset();
 				ShowStorePageButtons();
 			}	
-			if (upgrade_btn.GetScreenRect().Contains (Input.mousePosition)) 
+			if (upgrade_btn.GetScreenRect().Contains (Input.mousePosition) && upgrade_btn.color.a > 0 && !pageIs.StartsWith("Clicked")) 
 			{
 				CamRef = cam4a;
 				GetComponent<Camera>().enabled = true;	

@@ -34,7 +34,7 @@ public class HighwayTests
 			m.SecondCamera = Scenes.Obj("SecondCamera");
 			m.dummypos1 = Scenes.Obj("dummypos1").transform;
 			m.dummypos2 = Scenes.Obj("dummypos2").transform;
-			m.dummypos3 = Scenes.Obj("dummypos3").transform;
+			m.dummypos3 = Scenes.Obj("dummypos3", null, 10).transform;
 			m.PoliceCars = Scenes.Many(5, i => Scenes.Obj("police" + i));
 			Scenes.Gui("upgrade_btn", 0.1f, 0.9f, 60);
 			Scenes.Gui("store_btn", 0.3f, 0.9f, 60);
@@ -47,7 +47,10 @@ public class HighwayTests
 				"leader_gui", "timuzsetting_gui", "soundGui", "moregamesgui", "noads_gui", "unlockVehicles_gui", "buyNoAdsgui", "buyAllvehcilesgui" }) Scenes.Gui(n);
 		});
 		UnityPlayer.Load("HomeMenu");
-		UnityPlayer.Run(9.5f);
+		UnityPlayer.Run(2);
+		UnityPlayer.Click("settings_btn");
+		Assert.True(GameObject.Find("menucam").GetComponent<Camera>().enabled);
+		UnityPlayer.Run(7.5f);
 		UnityPlayer.Click(1240, 480);
 		Assert.NotNull(GameObject.Find("highwaytitle"));
 		UnityPlayer.Run(0.6f);
@@ -57,10 +60,12 @@ public class HighwayTests
 
 		UnityPlayer.Click("prevarrow");
 		UnityPlayer.Click("prevarrow");
+		UnityPlayer.Click("store_btn");
 		Assert.Equal(1, HighwayMenu.PoliceCarNumber);
 		Assert.Equal("12000$", GameObject.Find("carCost_txt").GetComponent<GUIText>().text);
 		Assert.True(Host.Gui("buyCar_gui").enabled);
 		UnityPlayer.Run(2.6f);
+		Assert.Equal(10, GameObject.Find("police1").transform.position.x, 0);
 		UnityPlayer.Click("buyCar_gui");
 		Assert.Equal(8000, HighwayMenu.HighWayTotalCoins);
 		Assert.Equal("8000$", GameObject.Find("AvailableMoney_txt").GetComponent<GUIText>().text);
