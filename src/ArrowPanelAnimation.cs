@@ -33,7 +33,7 @@ public class ArrowPanelAnimation : MonoBehaviour {
 			{
 				 offset *= -1;
 			}
-			renderer.materials[indexValue].mainTextureOffset = new Vector2(renderer.material.mainTextureOffset.x, offset);
+			renderer.materials[indexValue].mainTextureOffset = new Vector2(renderer.materials[indexValue].mainTextureOffset.x, offset);
 		    // offset is worked out again from Time.time every step, so this reset to 0 has no
 		    // lasting effect.
 		    if (offset >= 10 || offset <= -10)
@@ -47,7 +47,7 @@ public class ArrowPanelAnimation : MonoBehaviour {
 			{
 				offset *= -1;
 			}
-			renderer.materials[indexValue].mainTextureOffset = new Vector2(offset,renderer.material.mainTextureOffset.y);
+			renderer.materials[indexValue].mainTextureOffset = new Vector2(offset,renderer.materials[indexValue].mainTextureOffset.y);
 		
 		   if (offset >= 10 || offset <= -10)
 		    {

@@ -104,6 +104,7 @@ public class DragRaceLvlComplete : MonoBehaviour
 		{
 			pagetitle[0].SetActive(true);
 			trophy.transform.position=new Vector3(0.6f,0.62f,0.2f);
+			failCount = 0;
 			
 			
 		}
@@ -116,8 +117,8 @@ public class DragRaceLvlComplete : MonoBehaviour
 			{
 			failCount = failCount+1;
 			
-			// Help offer from the second consecutive story loss on. Close or buy sets failCount
-			// back to 0.
+			// Help offer from the second consecutive story loss on. A win, close or buy sets
+			// failCount back to 0.
 			if(failCount >= 2)
 			{
 			// The overlay starts moving after 1 s and takes 0.3 s. The popup is invoked at 1.1 s
@@ -235,7 +236,7 @@ if(DragRaceMenu.GameModeis == "practice")
 			int randFast = Random.Range(1,2);
 			int randperfect = Random.Range(3,4);
 			
-			scoreboardTexts[6].text = "Time"+lvlcomplete.opponentcompletedtime;
+			scoreboardTexts[6].text = "Time";
 			scoreboardTextsValues[4].text = ""+lvlcomplete.opponentcompletedtime;
 			
 			scoreboardTexts[7].text = "Speed";

@@ -114,10 +114,10 @@ public class EnemyAi : MonoBehaviour {
 					// Eases velocity toward 25 below the current x, with y -2 and z 0, and only
 					// while moving in +x.
 					rigidbody.velocity = Vector3.Lerp(rigidbody.velocity, new Vector3(rigidbody.velocity.x - 25, -2, 0), Time.deltaTime * 5);
-					EnemyWcollider[0].brakeTorque = -10;
-					EnemyWcollider[1].brakeTorque = -10;
-					EnemyWcollider[2].brakeTorque = -10;
-					EnemyWcollider[3].brakeTorque = -10;
+					EnemyWcollider[0].brakeTorque = 10;
+					EnemyWcollider[1].brakeTorque = 10;
+					EnemyWcollider[2].brakeTorque = 10;
+					EnemyWcollider[3].brakeTorque = 10;
 					}
 				}
 				else{

@@ -169,7 +169,8 @@ public class camer : MonoBehaviour
     void MovementControl(Vector2 position)
     {
 
-        if (helpClose.GetScreenRect().Contains(position))
+        // helpClose, like helpPop, is not assigned in this class; with none there is nothing to close.
+        if (helpClose && helpClose.GetScreenRect().Contains(position))
         {
             helpPop.gameObject.SetActive(false);
             Time.timeScale = 1;
