@@ -26,29 +26,29 @@ public class AllPaths : MonoBehaviour {
 	
 	public GameObject[] roadPath;
 
-	public static int rrc;
+	public static int opponentIndex;
 	
-	public static int rrca;
+	public static int roadPathIndex;
 	
 	public GameObject camerreffffarjun;
 	
 	public static GameObject referencesparkleholder;
 
 	void Start () {
-		// All five road paths are switched off first so that exactly one, picked by rrca, ends up
-		// active; rrca must lie in 0..4.
+		// All five road paths are switched off first so that exactly one, picked by roadPathIndex,
+		// ends up active; roadPathIndex must lie in 0..4.
 		roadPath[0].SetActive(false);
 		roadPath[1].SetActive(false);
 		roadPath[2].SetActive(false);
 		roadPath[3].SetActive(false);
 		roadPath[4].SetActive(false);
 		
-		// Practice mode always forces path 1 and ignores any earlier value of rrca.
+		// Practice mode always forces path 1 and ignores any earlier value of roadPathIndex.
 		if (DragRaceMenu.GameModeis == "practice") {
-			rrca = 1;
+			roadPathIndex = 1;
 		}
-		print("path " + rrca);
-		roadPath[rrca].SetActive(true);
+		print("path " + roadPathIndex);
+		roadPath[roadPathIndex].SetActive(true);
 		
 		// Font sizes scale with screen width, so a 900-pixel-wide screen gives 20-point speed text
 		// and a 25-point oboxx.
@@ -86,34 +86,34 @@ public class AllPaths : MonoBehaviour {
 		if (DragRaceMenu.GameModeis == "quickrace") {
 			// Random.Range with ints excludes its upper bound, so the opponent is grade or
 			// grade+1; with grade 3 that gives 3 or 4.
-			rrc = Random.Range(DragRaceMenu.CarGardeNum, DragRaceMenu.CarGardeNum + 2);
+			opponentIndex = Random.Range(DragRaceMenu.CarGardeNum, DragRaceMenu.CarGardeNum + 2);
 			// Players whose Newuser value is 1 or below always face opponent 0.
 			if (PlayerPrefs.GetInt(gameEnum.Newuser) <= 1) {
-				rrc = 0;
+				opponentIndex = 0;
 			}
 		}
 		if (DragRaceMenu.GameModeis == "practice") {
-			rrc = 0;
+			opponentIndex = 0;
 		}
 		if (DragRaceMenu.GameModeis == "storymode") {
 			print("change here");
 			print(multiGuiholder_cyviza.currentOpponentNumber + "  Cleared opponents :: " + DragRaceMenu.OpponentsClearedNum + " in stage ? " + DragRaceMenu.comingfor);
-			rrc = multiGuiholder_cyviza.currentOpponentNumber;
+			opponentIndex = multiGuiholder_cyviza.currentOpponentNumber;
 		}
-		print(DragRaceMenu.GameModeis + " mode name    grade num>" + DragRaceMenu.CarGardeNum + "  :: " + (rrc + 1) + " th car  ");
+		print(DragRaceMenu.GameModeis + " mode name    grade num>" + DragRaceMenu.CarGardeNum + "  :: " + (opponentIndex + 1) + " th car  ");
 		
 		// In practice the opponent is still placed below but stays hidden.
 		if (DragRaceMenu.GameModeis == "practice") {
-			mee.Thiefs_go[rrc].SetActive(false);
+			mee.Thiefs_go[opponentIndex].SetActive(false);
 		} else {
-			mee.Thiefs_go[rrc].SetActive(true);
+			mee.Thiefs_go[opponentIndex].SetActive(true);
 		}
 		
 		// The opponent is placed 2 units ahead of the hero car on x and takes y and z from the
 		// marker object.
-		mee.Thiefs_go[rrc].gameObject.transform.position = new Vector3(camfollow.mee.HeroCar.transform.position.x + 2f, thiefpos.gameObject.transform.position.y, thiefpos.gameObject.transform.position.z);
-		mee.Thiefs_go[rrc].GetComponent<BoxCollider>().isTrigger = false;
-		mee.Thiefs_go[rrc].rigidbody.velocity = Vector3.zero;
+		mee.Thiefs_go[opponentIndex].gameObject.transform.position = new Vector3(camfollow.mee.HeroCar.transform.position.x + 2f, thiefpos.gameObject.transform.position.y, thiefpos.gameObject.transform.position.z);
+		mee.Thiefs_go[opponentIndex].GetComponent<BoxCollider>().isTrigger = false;
+		mee.Thiefs_go[opponentIndex].rigidbody.velocity = Vector3.zero;
 	}
 	
 }

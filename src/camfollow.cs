@@ -127,9 +127,10 @@ public class camfollow : MonoBehaviour
 
         cameraAudio = GetComponent<AudioSource>();
 
-        // AllPaths.rrca indexes skyboxes directly, so it must stay inside the array's bounds.
-        RenderSettings.skybox = skyboxes[AllPaths.rrca];
-        AllPaths.referencesparkleholder = sparkleHolderr[AllPaths.rrca];
+        // AllPaths.roadPathIndex indexes skyboxes directly, so it must stay inside the array's
+        // bounds.
+        RenderSettings.skybox = skyboxes[AllPaths.roadPathIndex];
+        AllPaths.referencesparkleholder = sparkleHolderr[AllPaths.roadPathIndex];
 
 
         helpCount = 0;

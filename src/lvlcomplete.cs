@@ -77,12 +77,12 @@ public class lvlcomplete : MonoBehaviour
 				}
 			}
 			
-			if (AllPaths.mee.Thiefs_go[AllPaths.rrc].rigidbody.velocity.x>40)
+			if (AllPaths.mee.Thiefs_go[AllPaths.opponentIndex].rigidbody.velocity.x>40)
 			{
 				// Switches to camera 2 once, as the opponent passes 40 on x velocity while the
 				// hero is behind it; decresvalue stops this from firing again before it is cleared
 				// below.
-				if(camfollow.mee.HeroCar.transform.position.x<AllPaths.mee.Thiefs_go[AllPaths.rrc].transform.position.x&&decresvalue==false)
+				if(camfollow.mee.HeroCar.transform.position.x<AllPaths.mee.Thiefs_go[AllPaths.opponentIndex].transform.position.x&&decresvalue==false)
 				{
 					camfollow.mee.CamRef=camfollow.mee.AllCameras[2];
 					decresvalue=true;
@@ -153,7 +153,7 @@ public class lvlcomplete : MonoBehaviour
 			{
 				print ("move it ");
 				lerptheif=true;
-				theifcar=AllPaths.mee.Thiefs_go[AllPaths.rrc];
+				theifcar=AllPaths.mee.Thiefs_go[AllPaths.opponentIndex];
 				Invoke("stoplerp",1);
 			}
 			
@@ -171,7 +171,7 @@ public class lvlcomplete : MonoBehaviour
 			// otherwise. This runs only while no winner is set.
 			if (winneris == "none")
 			{
-				if(camfollow.mee.HeroCar.transform.position.x>AllPaths.mee.Thiefs_go[AllPaths.rrc].transform.position.x)
+				if(camfollow.mee.HeroCar.transform.position.x>AllPaths.mee.Thiefs_go[AllPaths.opponentIndex].transform.position.x)
 				{
 					camfollow.mee.CamRef=camfollow.mee.AllCameras[1];
 					camfollow.mee.XAmount=6;

@@ -119,7 +119,7 @@ public class multiGuiholder_cyviza : MonoBehaviour {
 		currentOpponentNumber = opponentNumber - 1;
 		// Picks the track for this opponent from a fixed table of 20 entries, so opponentNumber
 		// must be between 1 and 20.
-		AllPaths.rrca=trackNumber[opponentNumber-1];
+		AllPaths.roadPathIndex=trackNumber[opponentNumber-1];
 		print ("current opponent number "+currentOpponentNumber);
         selectOpponent.mee.startTrack();
     }

@@ -172,7 +172,7 @@ public class MenuTests
 		Assert.Equal("DragRaceSelectRacer", Application.loadedLevelName);
 		UnityPlayer.Run(0.2f);
 		Assert.Equal(2, multiGuiholder_cyviza.currentOpponentNumber);
-		Assert.Equal(1, AllPaths.rrca);
+		Assert.Equal(1, AllPaths.roadPathIndex);
 		Host.Until("MainGame");
 		UnityPlayer.Run(0.2f);
 		Assert.True(GameObject.Find("Opponent2").activeSelf);
