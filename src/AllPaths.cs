@@ -78,9 +78,9 @@ public class AllPaths : MonoBehaviour {
 		print(obj.gameObject.name + " aaa :: trigger");
 	}
 	
-	IEnumerator Enabletheif(float aa)
+	IEnumerator Enabletheif(float delay)
 	{
-		yield return new WaitForSeconds(aa);
+		yield return new WaitForSeconds(delay);
 		GameObject thiefpos = GameObject.Find("ThiefPosition0");
 		
 		if (DragRaceMenu.GameModeis == "quickrace") {

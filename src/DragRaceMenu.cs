@@ -344,10 +344,10 @@ public class DragRaceMenu : MonoBehaviour {
 
     /// <summary>
     /// Common screen switch. It hides every button and starts a 0.1 s fade out, then enablecam
-    /// builds screen aa 0.4 s later. Input stays blocked until then, so a second tap can't hit half
-    /// faded buttons.
+    /// builds screen screenNum 0.4 s later. Input stays blocked until then, so a second tap
+    /// can't hit half faded buttons.
     /// </summary>
-    void resetButtons(int aa, GUITexture guiA, GUITexture guiB)
+    void resetButtons(int screenNum, GUITexture guiA, GUITexture guiB)
     {
 
         homeOver_gui.enabled = false;
@@ -396,18 +396,18 @@ public class DragRaceMenu : MonoBehaviour {
         }
         // Update ignores taps while this is true; enablecam clears it.
         disablebuttons = true;
-       StartCoroutine(enablecam(aa,guiA,guiB));
+       StartCoroutine(enablecam(screenNum,guiA,guiB));
     }
     bool disablebuttons;
     /// <summary>
     /// guiA is shown and guiB hidden, so callers pass the highlight/normal pair of the tab being
     /// opened.
     /// </summary>
-    IEnumerator enablecam(int aa, GUITexture guiA, GUITexture guiB)
+    IEnumerator enablecam(int screenNum, GUITexture guiA, GUITexture guiB)
     {
         yield return new WaitForSeconds(0.4f);
         disablebuttons = false;
-        BgTextures.bgNum = aa;
+        BgTextures.bgNum = screenNum;
 
         guiA.enabled = true;
         guiB.enabled = false;

@@ -80,8 +80,8 @@ public class EnemyAi : MonoBehaviour {
 	/// Snaps the dummy back to y 2.31 at once and moves to the next gear. Past the last entry dallelix
 	/// is stepped back, so with 4 timings it stays at 3 and no further timer starts.
 	/// </summary>
-	IEnumerator changeGears(float aa){
-		yield return new WaitForSeconds(aa);
+	IEnumerator changeGears(float delay){
+		yield return new WaitForSeconds(delay);
 		iTween.MoveTo(dummyy.gameObject, iTween.Hash("y", 2.31f, "time", 0,"delay",0));
 		dallelix+=1;
 		if(this.GetComponent<opponentGearBox>().carGearboxes.Length > dallelix)

@@ -157,7 +157,7 @@ public bool stopengineStall ;
 		iTween.MoveTo(shiftholder.mee.shiftholders.transform.guiTexture.gameObject,iTween.Hash("x",0.25f,"time",0.5f));
 		iTween.FadeTo(shiftholder.mee.shiftholders.transform.guiTexture.gameObject,iTween.Hash("alpha",1,"time",0.5f));
 		
-		StartCoroutine(disableefefct(mee.greenLight,shiftholder.mee.shiftholders.transform.guiTexture,objtomove));
+		StartCoroutine(disableeffect(mee.greenLight,shiftholder.mee.shiftholders.transform.guiTexture,objtomove));
 					}
 			}
 			
@@ -208,7 +208,7 @@ public bool stopengineStall ;
 		iTween.MoveTo(shiftholder.mee.shiftholders.transform.guiTexture.gameObject,iTween.Hash("x",0.25f,"time",0.5f));
 		iTween.FadeTo(shiftholder.mee.shiftholders.transform.guiTexture.gameObject,iTween.Hash("alpha",1,"time",0.5f));
 		
-		StartCoroutine(disableefefct(mee.greenLight,shiftholder.mee.shiftholders.transform.guiTexture,objtomove));
+		StartCoroutine(disableeffect(mee.greenLight,shiftholder.mee.shiftholders.transform.guiTexture,objtomove));
 		
 		carControlls.mee.AudioSource1.volume = 0.5f;
 		carControlls.mee.AudioSource1.pitch = 1.0f;
@@ -222,22 +222,22 @@ public bool stopengineStall ;
 	/// Timing: green light off after 0.5 s, shift effect returned to its start x and hidden after
 	/// 0.2 s more, and the banner re-tweened twice after that.
 	/// </summary>
-	IEnumerator disableefefct (GameObject aa , GUITexture bb , GameObject cc)
+	IEnumerator disableeffect (GameObject shiftLight , GUITexture banner , GameObject effect)
 	{
 		yield return new WaitForSeconds(0.5f);
-		aa.SetActive(false);
+		shiftLight.SetActive(false);
 		yield return new WaitForSeconds(0.2f);
 		Moveeffect = false;
 		
-		iTween.MoveTo(bb.gameObject,iTween.Hash("x",0.25f,"time",0.5f));
-		iTween.FadeTo(bb.gameObject,iTween.Hash("alpha",1,"time",0.5f));
+		iTween.MoveTo(banner.gameObject,iTween.Hash("x",0.25f,"time",0.5f));
+		iTween.FadeTo(banner.gameObject,iTween.Hash("alpha",1,"time",0.5f));
 		
-		cc.transform.position = new Vector3(multitouch.mee.refposforeffect_startpoint.transform.position.x,cc.transform.position.y,cc.transform.position.z);
-		cc.SetActive(false);
+		effect.transform.position = new Vector3(multitouch.mee.refposforeffect_startpoint.transform.position.x,effect.transform.position.y,effect.transform.position.z);
+		effect.SetActive(false);
 		
 		yield return new WaitForSeconds(0.2f);
-		iTween.MoveTo(bb.gameObject,iTween.Hash("x",0.25f,"time",0.5f));
+		iTween.MoveTo(banner.gameObject,iTween.Hash("x",0.25f,"time",0.5f));
 		yield return new WaitForSeconds(0.5f);
-		iTween.MoveTo(bb.gameObject,iTween.Hash("x",0.25f,"time",0.5f));
+		iTween.MoveTo(banner.gameObject,iTween.Hash("x",0.25f,"time",0.5f));
 	}
 }

@@ -147,8 +147,8 @@ public class TryagainGui_page : MonoBehaviour {
 	/// <summary>
 	/// iTween passes the tweened value to this callback each update.
 	/// </summary>
-	void tweenOnUpdateCallBack(int aa)
+	void tweenOnUpdateCallBack(int value)
 	{
-		LevelScore.text="Total Money "+aa+" $";
+		LevelScore.text="Total Money "+value+" $";
 	}
 }

@@ -416,22 +416,22 @@ public class lvlcomplete : MonoBehaviour
         camfollow.mee.flagcamera.SetActive(true);
     }
 
-    void tweenOnUpdateCallBack(int aa)
+    void tweenOnUpdateCallBack(int value)
     {
-        ypossCam = aa;
+        ypossCam = value;
     }
-    void tweenOnUpdateCallBackz(int aa)
+    void tweenOnUpdateCallBackz(int value)
     {
-        zpossCam = aa;
+        zpossCam = value;
     }
 
 	/// <summary>
-	/// Loads scene aa after bb seconds, scaled by Time.timeScale.
+	/// Loads scene levelName after delay seconds, scaled by Time.timeScale.
 	/// </summary>
-	IEnumerator callnewpage(string aa,float bb)
+	IEnumerator callnewpage(string levelName,float delay)
     {
-        yield return new WaitForSeconds(bb);
-        Application.LoadLevel(aa);
+        yield return new WaitForSeconds(delay);
+        Application.LoadLevel(levelName);
     }
 	
 	IEnumerator Movecamera()
