@@ -67,9 +67,9 @@ public class DragRaceLvlComplete : MonoBehaviour
 	 DragRaceMenu.nameenetered = true;
 	
 	// Font size scales with screen width, e.g. 1920 px / 30 = 64.
-	int opponentdiff=Screen.width/30;
-	PlayerNameIs.fontSize=opponentdiff;
-	OpponentNameIs.fontSize=opponentdiff;
+	int nameFontSize=Screen.width/30;
+	PlayerNameIs.fontSize=nameFontSize;
+	OpponentNameIs.fontSize=nameFontSize;
 	
 		menu_bg = GUIItils.FindAndFit("menu_bg");
 		home_gui = GUIItils.FindAndFit("home_gui");
@@ -95,9 +95,9 @@ public class DragRaceLvlComplete : MonoBehaviour
 		
 		// pagetitle order is 0 won, 1 lost, 2 any other result. The third case covers stalls,
 		// where winneris is neither racer.
-		foreach(GameObject gg in pagetitle)
+		foreach(GameObject title in pagetitle)
 		{
-			gg.SetActive(false);
+			title.SetActive(false);
 		}
 		//trophy
 		if(lvlcomplete.winneris == "Hero")
@@ -203,15 +203,15 @@ if(DragRaceMenu.GameModeis == "practice")
 	
 		
 		
-		foreach(GUIText tt in scoreboardTexts)
+		foreach(GUIText label in scoreboardTexts)
 		{
 			// Labels use width/35 and values width/25. At 1920 px that is 54 and 76.
-			tt.fontSize = Screen.width/35;
+			label.fontSize = Screen.width/35;
 			}
 			
-			foreach(GUIText ty in scoreboardTextsValues)
+			foreach(GUIText value in scoreboardTextsValues)
 		{
-			ty.fontSize = Screen.width/25;
+			value.fontSize = Screen.width/25;
 			}
 			
 			scoreboardTexts[0].text = "Time";

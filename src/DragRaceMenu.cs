@@ -515,14 +515,15 @@ public class DragRaceMenu : MonoBehaviour {
     /// </summary>
     void buycoinsgui()
     {
-        asd = 0;
+        textureIndex = 0;
         foreach (GUITexture menyTex in Menu_Textures)
         {
-            // asd only counts up in this branch, so once it passes 8 every later item hides.
-            if (asd <= 8)
+            // textureIndex only counts up in this branch, so once it passes 8 every later item
+            // hides.
+            if (textureIndex <= 8)
             {
                 iTween.FadeTo(menyTex.gameObject, iTween.Hash("alpha",1, "time", 1.5));
-                asd++;
+                textureIndex++;
             }
             else
             {
@@ -532,7 +533,7 @@ public class DragRaceMenu : MonoBehaviour {
         }
     }
 
-    int asd = 0;
+    int textureIndex = 0;
 
     /// <summary>
     /// The delay lets a one-shot clip started by swapSound play before the music takes over.
@@ -702,20 +703,20 @@ public class DragRaceMenu : MonoBehaviour {
                         iTween.FadeTo(buycoins_gui.gameObject, iTween.Hash("alpha", 1F, "time", 0));
                         iTween.FadeTo(freecoins_gui.gameObject, iTween.Hash("alpha", 0.1F, "time", 0));
 
-                        asd = 0;
+                        textureIndex = 0;
                         // Hides indices 0 to 12 and fades in 13 on: the coin offer items in
                         // reverse of buycoinsgui.
                         foreach (GUITexture menyTex in Menu_Textures)
                         {
-                            if (asd <= 12)
+                            if (textureIndex <= 12)
                             {
                                 iTween.FadeTo(menyTex.gameObject, iTween.Hash("alpha",0, "time", 0));
-                                asd++;
+                                textureIndex++;
                             }
-                            else if (asd >= 13)
+                            else if (textureIndex >= 13)
                             {
                                 iTween.FadeTo(menyTex.gameObject, iTween.Hash("alpha", 1, "time", 1.5));
-                                asd++;
+                                textureIndex++;
                             }
                           
 

@@ -77,8 +77,8 @@ public class HighwayMenu : MonoBehaviour {
 	GUITexture buyAllvehcilesgui;
 	
 	public GameObject SecondCamera;
-	GameObject bb;
-	GameObject bb2;
+	GameObject outgoingCar;
+	GameObject incomingCar;
 	public Transform dummypos1;
 	public Transform dummypos2;
 	public Transform dummypos3;
@@ -319,11 +319,10 @@ public class HighwayMenu : MonoBehaviour {
 				pageIs = "ClickedNext";
 				 runnRotation = true;
 				
-				// bb is the outgoing car and bb2 the incoming one; they are captured before the
-				// index changes.
-				bb = PoliceCars [PoliceCarNumber];
+				// Both cars are captured before the index changes.
+				outgoingCar = PoliceCars [PoliceCarNumber];
 				PoliceCars [PoliceCarNumber+1].SetActive(true);
-				bb2 = PoliceCars [PoliceCarNumber+1];
+				incomingCar = PoliceCars [PoliceCarNumber+1];
 					
 				
 				PoliceCarNumber ++;
@@ -353,9 +352,9 @@ public class HighwayMenu : MonoBehaviour {
 				pageIs = "ClickedPrev";
 				 runnRotation = true;
 				
-				bb = PoliceCars [PoliceCarNumber];
+				outgoingCar = PoliceCars [PoliceCarNumber];
 				PoliceCars [PoliceCarNumber-1].SetActive(true);
-				bb2 = PoliceCars [PoliceCarNumber-1];
+				incomingCar = PoliceCars [PoliceCarNumber-1];
 				PoliceCarNumber --;	
 				StartCoroutine("removeclick");
 				
@@ -387,8 +386,8 @@ public class HighwayMenu : MonoBehaviour {
 		// the incoming car eases to dummypos3. Each frame covers deltaTime*2 of the remaining gap.
 		if(pageIs =="ClickedPrev")
 		{
-			bb.transform.position = Vector3.Lerp(bb.transform.position,dummypos2.transform.position,Time.deltaTime*2);
-			bb2.transform.position = Vector3.Lerp(bb2.transform.position,dummypos3.transform.position,Time.deltaTime*2);
+			outgoingCar.transform.position = Vector3.Lerp(outgoingCar.transform.position,dummypos2.transform.position,Time.deltaTime*2);
+			incomingCar.transform.position = Vector3.Lerp(incomingCar.transform.position,dummypos3.transform.position,Time.deltaTime*2);
 			if(PoliceCarNumber == 0)
 			{
 				prevarrow.enabled = false;
@@ -402,8 +401,8 @@ public class HighwayMenu : MonoBehaviour {
 		if(pageIs =="ClickedNext")
 		{
 			print("clicked next");
-			bb.transform.position = Vector3.Lerp(bb.transform.position,dummypos1.transform.position,Time.deltaTime*2);
-			bb2.transform.position = Vector3.Lerp(bb2.transform.position,dummypos3.transform.position,Time.deltaTime*2);
+			outgoingCar.transform.position = Vector3.Lerp(outgoingCar.transform.position,dummypos1.transform.position,Time.deltaTime*2);
+			incomingCar.transform.position = Vector3.Lerp(incomingCar.transform.position,dummypos3.transform.position,Time.deltaTime*2);
 			if(PoliceCarNumber >0)
 			{
 				prevarrow.enabled = true;

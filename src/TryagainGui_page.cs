@@ -117,10 +117,10 @@ public class TryagainGui_page : MonoBehaviour {
 			// The total is weighted differently from the shown lines: 65 per distance unit, 200
 			// per overtake and 10 per remaining second, plus levelScore. It is only printed, not
 			// shown.
-			float d1 = carControlls.mee .LevelDistance*65 ;
-			float d2 = 200 * carControlls.mee .CloseOverTakes; 
-			float  d3 = 10 *  ((camfollow.displayMinutes*60) + camfollow.displaySeconds);
-            MonoBehaviour.print(d1+d2+d3+carControlls.mee .levelScore);
+			float distanceScore = carControlls.mee .LevelDistance*65 ;
+			float overtakeScore = 200 * carControlls.mee .CloseOverTakes; 
+			float  timeScore = 10 *  ((camfollow.displayMinutes*60) + camfollow.displaySeconds);
+            MonoBehaviour.print(distanceScore+overtakeScore+timeScore+carControlls.mee .levelScore);
 			
 			                LevelScore.text="Calculating Total Money...";
 							// The displayed money counts from 0 to 100 over eight seconds, after a

@@ -88,9 +88,9 @@ public class camer : MonoBehaviour
 
     void Start()
     {
-        playera();
+        findPlayer();
     }
-    private void playera() {
+    private void findPlayer() {
         // Setting up the reference.
         player = GameObject.FindGameObjectWithTag("Player").transform;
 

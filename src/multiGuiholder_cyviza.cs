@@ -100,9 +100,9 @@ public class multiGuiholder_cyviza : MonoBehaviour {
 					                                                      "time", 1));
 					guiTexture.texture=multi_texture[1];
 					prevObject=gameObject;
-					foreach (GameObject gg in selectOpponent.mee.AllCarsOpponents)
+					foreach (GameObject car in selectOpponent.mee.AllCarsOpponents)
 					{
-						gg.SetActive(false);
+						car.SetActive(false);
 					}
 					
 					selectOpponent.mee.AllCarsOpponents[opponentNumber-1].SetActive(true);
