@@ -35,9 +35,8 @@ public class Loading : MonoBehaviour {
 		randomNum=Random.Range(0,Notes.Length);
 		hint_txt.text=string.Empty+Notes[randomNum];
 		StartCoroutine("loadLevel");
-		// The size is divided as ints before the cast. A 1000 px wide screen gives a 40 x 40
-		// square.
-		wheelPosition=new Rect(((float)Screen.width/1.35f),((float)Screen.height/1.12f),(float)(Screen.width/25),(float)(Screen.width/25));
+		// The size is divided as ints. A 1000 px wide screen gives a 40 x 40 square.
+		wheelPosition=new Rect((Screen.width/1.35f),(Screen.height/1.12f),(Screen.width/25),(Screen.width/25));
 	}
 	void Update()
 	{

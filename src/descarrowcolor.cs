@@ -14,7 +14,7 @@ public class descarrowcolor : MonoBehaviour {
 		
 		shader1= Shader.Find("Self-Illumin/Diffuse");
 		GetComponent<Renderer>().material.shader = shader1;
-		GetComponent<Renderer>().material.mainTexture =(Texture)before;
+		GetComponent<Renderer>().material.mainTexture =before;
 	}
 	
 	// Update is called once per frame
