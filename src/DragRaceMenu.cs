@@ -75,7 +75,7 @@ public class DragRaceMenu : MonoBehaviour {
     /// Marks a first run: a missing Newuser key is stored as 0 and learn mode is turned on. An
     /// existing key is left alone.
     /// </summary>
-    private void checkplayerprefabs()
+    private void checkplayerprefs()
     {
         if (!PlayerPrefs.HasKey(gameEnum.Newuser))
         {
@@ -87,7 +87,7 @@ public class DragRaceMenu : MonoBehaviour {
 
    
 	/// <summary>
-	/// Order matters: learnMode is cleared before checkplayerprefabs so that only a first run ends
+	/// Order matters: learnMode is cleared before checkplayerprefs so that only a first run ends
 	/// up with it set.
 	/// </summary>
 	private void Start()
@@ -108,7 +108,7 @@ public class DragRaceMenu : MonoBehaviour {
         buyCoins_go.SetActive(false);
         freecoins_go.SetActive(false);
         // Must come after learnMode is reset above, or the first-run flag would be wiped.
-        checkplayerprefabs();
+        checkplayerprefs();
         print("new user?? "+PlayerPrefs.GetInt(gameEnum.Newuser));
         tournamentNumber = 0;
          // A missing key reads as 0, which leaves stages 2 to 4 locked.
